@@ -200,3 +200,25 @@ namespace MoreMaps.RouteService {
         Weather = 30,
     }
 }
+
+namespace MoreMaps.RouteService {
+    using System.Runtime.Serialization;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.ServiceContractAttribute(Namespace="http://dev.virtualearth.net/webservices/v1/route/contracts", ConfigurationName="RouteService.IRouteService")]
+    public interface IRouteService {
+        
+        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://dev.virtualearth.net/webservices/v1/route/contracts/IRouteService/CalculateRoute", ReplyAction="http://dev.virtualearth.net/webservices/v1/route/contracts/IRouteService/CalculateRouteResponse")]
+        [System.ServiceModel.FaultContractAttribute(typeof(MoreMaps.RouteService.ResponseSummary), Action="http://dev.virtualearth.net/webservices/v1/route/contracts/IRouteService/CalculateRouteResponseSummaryFault", Name="ResponseSummary", Namespace="http://dev.virtualearth.net/webservices/v1/common")]
+        System.IAsyncResult BeginCalculateRoute(MoreMaps.RouteService.RouteRequest request, System.AsyncCallback callback, object asyncState);
+        
+        MoreMaps.RouteService.RouteResponse EndCalculateRoute(System.IAsyncResult result);
+        
+        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://dev.virtualearth.net/webservices/v1/route/contracts/IRouteService/CalculateRoutesFromMajorRoads", ReplyAction="http://dev.virtualearth.net/webservices/v1/route/contracts/IRouteService/CalculateRoutesFromMajorRoadsResponse")]
+        [System.ServiceModel.FaultContractAttribute(typeof(MoreMaps.RouteService.ResponseSummary), Action="http://dev.virtualearth.net/webservices/v1/route/contracts/IRouteService/CalculateRoutesFromMajorRoadsResponseSummaryFault", Name="ResponseSummary", Namespace="http://dev.virtualearth.net/webservices/v1/common")]
+        System.IAsyncResult BeginCalculateRoutesFromMajorRoads(MoreMaps.RouteService.MajorRoutesRequest request, System.AsyncCallback callback, object asyncState);
+        
+        MoreMaps.RouteService.MajorRoutesResponse EndCalculateRoutesFromMajorRoads(System.IAsyncResult result);
+    }
+}

@@ -124,8 +124,8 @@ namespace MoreMaps
             var request = new GeocodeRequest
             {
                 Culture = CultureInfo.CurrentUICulture.ToString(),
-                Credentials = new Credentials { ApplicationId = applicationId },
-                UserProfile = new UserProfile { DeviceType = DeviceType.Mobile },
+                Credentials = new GeocodeService.Credentials { ApplicationId = applicationId },
+                UserProfile = new GeocodeService.UserProfile { DeviceType = DeviceType.Mobile },
                 Options = new GeocodeOptions { Count = 1 },
                 Query = address
             };
@@ -149,8 +149,8 @@ namespace MoreMaps
             var request = new ReverseGeocodeRequest
             {
                 Culture = CultureInfo.CurrentUICulture.ToString(),
-                Credentials = new Credentials { ApplicationId = applicationId },
-                Location = new Location { Latitude = location.Latitude, Longitude = location.Longitude }
+                Credentials = new GeocodeService.Credentials { ApplicationId = applicationId },
+                Location = new GeocodeService.Location { Latitude = location.Latitude, Longitude = location.Longitude }
             };
 
             geocodeClient.ReverseGeocodeAsync(request);

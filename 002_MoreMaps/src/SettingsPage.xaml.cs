@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Navigation;
 using Microsoft.Phone.Controls.Maps.Core;
 using Microsoft.Phone.Controls;
-using System.Windows.Ink;
 using Microsoft.Phone.Tasks;
 using Microsoft.Phone.Shell;
 using System.Reflection;

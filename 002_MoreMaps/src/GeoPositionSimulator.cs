@@ -56,6 +56,7 @@ namespace MoreMaps
 
         public void Start()
         {
+            timer.Start();
         }
 
         public void Stop()

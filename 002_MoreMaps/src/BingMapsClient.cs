@@ -43,6 +43,11 @@ namespace MoreMaps
     /// </summary>
     public class BingMapsClient
     {
+        /// <summary>
+        /// The address of the Bing Maps services, read when a client is created.
+        /// </summary>
+        public static string ServiceAddress = "http://dev.virtualearth.net";
+
         private readonly string applicationId;
 
         private readonly GeocodeServiceClient geocodeClient;
@@ -74,7 +79,7 @@ namespace MoreMaps
             var binding = new BasicHttpBinding(BasicHttpSecurityMode.None) { MaxBufferSize = int.MaxValue, MaxReceivedMessageSize = int.MaxValue };
 
             // instantiate generated service clients
-            geocodeClient = new GeocodeServiceClient(binding, new EndpointAddress("http://dev.virtualearth.net/webservices/v1/geocodeservice/geocodeservice.svc"));
+            geocodeClient = new GeocodeServiceClient(binding, new EndpointAddress(ServiceAddress + "/webservices/v1/geocodeservice/geocodeservice.svc"));
             // A completion with an error raises only RequestFailed, never
             // AddressLocationCompleted. Cancelled completions are not checked and fall through to
             // the success path.
@@ -99,7 +104,7 @@ namespace MoreMaps
                 OnAddressLocationCompleted(e.Result, false);
             };
 
-            routeClient = new RouteServiceClient(binding, new EndpointAddress("http://dev.virtualearth.net/webservices/v1/routeservice/routeservice.svc"));
+            routeClient = new RouteServiceClient(binding, new EndpointAddress(ServiceAddress + "/webservices/v1/routeservice/routeservice.svc"));
             // Only CalculateRouteCompleted is handled here, so CalculateRoutesFromMajorRoads
             // results from this client would raise no event.
             routeClient.CalculateRouteCompleted += (o, e) =>

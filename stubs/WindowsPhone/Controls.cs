@@ -14,8 +14,6 @@ namespace System.Windows.Controls
 
     public class Control : FrameworkElement
     {
-        public Brush Foreground { get; set; }
-
         public bool Focus() { return true; }
     }
 
@@ -80,7 +78,6 @@ namespace System.Windows.Controls
     public class TextBlock : FrameworkElement
     {
         public string Text { get; set; }
-        public Brush Foreground { get; set; }
     }
 
     public class TextBox : Control
@@ -258,11 +255,7 @@ namespace System.Windows.Media.Animation
 
 namespace System.Windows.Shapes
 {
-    public class Shape : FrameworkElement
-    {
-        public Brush Fill { get; set; }
-        public Brush Stroke { get; set; }
-    }
+    public class Shape : FrameworkElement { }
 
     public class Path : Shape
     {

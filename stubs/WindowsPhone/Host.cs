@@ -8,6 +8,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
+using System.Windows.Navigation;
 using Microsoft.Phone.Controls;
 using Microsoft.Phone.Controls.Maps;
 using Microsoft.Phone.Shell;
@@ -26,9 +27,25 @@ namespace WindowsPhone
         public static void Install() { IsolatedStorageSettings.Reset(); }
 
         public static void Launch() { PhoneApplicationService.Current.RaiseLaunching(); }
-        public static void Close() { PhoneApplicationService.Current.RaiseClosing(); }
-        public static void Deactivate() { PhoneApplicationService.Current.RaiseDeactivated(); }
-        public static void Activate() { PhoneApplicationService.Current.RaiseActivated(); }
+
+        /// <summary>Closing and deactivation leave the page first, as on the phone.</summary>
+        public static void Close()
+        {
+            Page.NavigatedFrom(new NavigationEventArgs(null, null));
+            PhoneApplicationService.Current.RaiseClosing();
+        }
+
+        public static void Deactivate()
+        {
+            Page.NavigatedFrom(new NavigationEventArgs(null, null));
+            PhoneApplicationService.Current.RaiseDeactivated();
+        }
+
+        public static void Activate()
+        {
+            PhoneApplicationService.Current.RaiseActivated();
+            Page.NavigatedTo(new NavigationEventArgs(Page, null));
+        }
 
         /// <summary>Navigates the application's frame, as the phone does to the start page.</summary>
         public static void Navigate(string uri) { PhoneApplicationFrame.Current.Navigate(new Uri(uri, UriKind.Relative)); }

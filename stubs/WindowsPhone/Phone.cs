@@ -90,15 +90,9 @@ namespace Microsoft.Phone.Controls
         public int SelectedIndex { get; set; }
     }
 
-    public class PivotItem : ContentControl
-    {
-        public object Header { get; set; }
-    }
+    public class PivotItem : ContentControl { }
 
-    public class ToggleSwitch : System.Windows.Controls.Primitives.ToggleButton
-    {
-        public object Header { get; set; }
-    }
+    public class ToggleSwitch : System.Windows.Controls.Primitives.ToggleButton { }
 }
 
 namespace Microsoft.Phone.Shell

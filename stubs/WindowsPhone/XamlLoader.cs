@@ -2,7 +2,8 @@
 // frame's navigation, for the project's own views. It builds the object tree: elements by xmlns,
 // attribute values converted to the property's type, x:Name for FindName, x:Key resources,
 // {StaticResource}, event attributes bound to the root's methods, property elements and content.
-// {Binding} and templates are kept, not evaluated.
+// {Binding} and templates are kept, not evaluated; layout and look, which the stand-in does not
+// hold, are skipped.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -61,7 +62,13 @@ namespace System.Windows
             var namespaces = xmlns.StartsWith("clr-namespace:")
                 ? new[] { xmlns.Substring(14).Split(';')[0] }
                 : PresentationNamespaces;
-            var type = AppDomain.CurrentDomain.GetAssemblies()
+            // The assembly an xmlns names is loaded where it is the app's; the phone's are all in this stand-in.
+            var assemblies = AppDomain.CurrentDomain.GetAssemblies().ToList();
+            int at = xmlns.IndexOf(";assembly=");
+            if (at > 0)
+                try { assemblies.Insert(0, Assembly.Load(xmlns.Substring(at + 10))); }
+                catch (IO.IOException) { }
+            var type = assemblies
                 .SelectMany(a => namespaces.Select(n => a.GetType(n + "." + name)))
                 .FirstOrDefault(t => t != null);
             if (type == null) throw new InvalidOperationException("Unknown element " + name + " in " + xmlns);
@@ -93,6 +100,7 @@ namespace System.Windows
                     continue;
                 }
                 var property = item.GetType().GetProperty(child.Name.LocalName.Substring(dot + 1));
+                if (property == null) continue;
                 var current = property.GetValue(item);
                 foreach (var valueXaml in child.Elements())
                 {
@@ -141,7 +149,7 @@ namespace System.Windows
             int dot = name.IndexOf('.');
             if (dot > 0)
             {
-                // An attached property: the owner's static Set method, where it has one (layout ones are ignored).
+                // An attached property: the owner's static Set method, where it has one.
                 var owner = Resolve(xaml.Name.NamespaceName, name.Substring(0, dot));
                 var setter = owner.GetMethod("Set" + name.Substring(dot + 1));
                 if (setter != null)
@@ -158,7 +166,7 @@ namespace System.Windows
             }
 
             var property = item.GetType().GetProperty(name);
-            if (property == null) throw new InvalidOperationException(item.GetType().Name + " has no " + name);
+            if (property == null) return;
             property.SetValue(item, Convert(text, property.PropertyType, root));
         }
 

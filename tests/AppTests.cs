@@ -204,6 +204,10 @@ namespace MoreMaps.Tests
             Assert.IsType<MainPage>(Host.Page);
 
             Host.Press(AppResources.RouteDetails);
+            Host.Tap("mapView", new Point(300, 300));
+            Assert.Equal(0, Host.Find<Grid>("routeGrid").Height);
+
+            Host.Press(AppResources.RouteDetails);
             Host.Turn(PageOrientation.LandscapeLeft);
             Assert.Equal(0, Host.Find<Grid>("routeGrid").Height);
             Assert.DoesNotContain(AppResources.RouteDetails, Host.EnabledCommands());

@@ -55,8 +55,6 @@ namespace System.Device.Location
 
     public class GeoPosition<T>
     {
-        public GeoPosition() : this(DateTimeOffset.MinValue, default(T)) { }
-
         public GeoPosition(DateTimeOffset timestamp, T location)
         {
             Timestamp = timestamp;

@@ -24,8 +24,7 @@ namespace Microsoft.Phone.Controls.Maps
 
     public class ApplicationIdCredentialsProvider : CredentialsProvider
     {
-        public ApplicationIdCredentialsProvider(string applicationId) { ApplicationId = applicationId; }
-        public string ApplicationId { get; private set; }
+        public ApplicationIdCredentialsProvider(string applicationId) { }
     }
 
     public class MapBase : Control

@@ -14,7 +14,6 @@ namespace System.Windows
         public Point(double x, double y) : this() { X = x; Y = y; }
         public double X { get; set; }
         public double Y { get; set; }
-        public override string ToString() { return X + "," + Y; }
     }
 
     public struct Size
@@ -108,7 +107,7 @@ namespace System.Windows
         }
     }
 
-    public class ResourceDictionary : IEnumerable
+    public class ResourceDictionary
     {
         readonly List<object> keys = new List<object>();
         readonly Dictionary<object, object> values = new Dictionary<object, object>();
@@ -136,8 +135,6 @@ namespace System.Windows
         public void Add(object key, object value) { this[key] = value; }
 
         public bool Contains(object key) { return values.ContainsKey(key); }
-
-        public IEnumerator GetEnumerator() { return keys.Select(k => new KeyValuePair<object, object>(k, values[k])).GetEnumerator(); }
     }
 
     /// <summary>Kept as written: templates are not applied.</summary>

@@ -249,6 +249,7 @@ namespace MoreMaps.Tests
             Assert.Equal(AppResources.UsePositionOff, usePositionInfo.Text);
             Assert.Equal(TravelMode.Driving, app.RouteMode);
             Host.Click("emailButton");
+            Host.Find<Pivot>("pivot").SelectedIndex = 2;
             Host.Back();
 
             Assert.Equal(TravelMode.Walking, app.RouteMode);
@@ -259,6 +260,11 @@ namespace MoreMaps.Tests
             Assert.IsType<DeepZoomMapMode>(MapView.Mode);
             Assert.Equal(17, MapView.ZoomLevel);
             Assert.Equal(17, app.MapZoomLevel);
+
+            Host.Press(AppResources.Settings);
+            Assert.Equal(2, Host.Find<Pivot>("pivot").SelectedIndex);
+            Assert.Equal(3, Host.Find<ListBox>("mapModeList").SelectedIndex);
+            Assert.True(Host.Find<RadioButton>("walking").IsChecked);
         }
     }
 }

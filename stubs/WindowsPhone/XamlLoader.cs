@@ -80,15 +80,10 @@ namespace System.Windows
             foreach (var attribute in xaml.Attributes().Where(a => !a.IsNamespaceDeclaration))
             {
                 string name = attribute.Name.LocalName;
-                if (attribute.Name.Namespace == X)
-                {
-                    if (name == "Name") Register(item, attribute.Value, names);
-                }
+                if (attribute.Name.Namespace == X && name == "Name")
+                    names[attribute.Value] = item;
                 else if (attribute.Name.Namespace == XNamespace.None)
-                {
                     SetMember(item, xaml, name, attribute.Value, root);
-                    if (name == "Name") Register(item, attribute.Value, names);
-                }
             }
 
             foreach (var child in xaml.Elements())
@@ -111,11 +106,6 @@ namespace System.Windows
                         property.SetValue(item, value);
                 }
             }
-        }
-
-        static void Register(object item, string name, Dictionary<string, object> names)
-        {
-            names[name] = item;
         }
 
         static void AddContent(object parent, object item, XElement xaml)

@@ -48,7 +48,7 @@ namespace BingMapsServices
             builder.WebHost.UseUrls(url);
             var app = builder.Build();
             var places = File.ReadLines(Path.Combine(AppContext.BaseDirectory, "places.txt"))
-                .Where(line => !line.StartsWith("#")).Select(line => line.Split(';')).ToList();
+                .Where(line => !line.StartsWith("#")).Select(line => new Place(line.Split(';'))).ToList();
 
             app.MapPost("/webservices/v1/geocodeservice/geocodeservice.svc", context => Answer(context, GeocodeContract, (operation, request) =>
                 operation == "Geocode" ? Geocode(Read<GeocodeRequest>(request, GeocodeContract), places)
@@ -85,13 +85,26 @@ namespace BingMapsServices
             await context.Response.Body.WriteAsync(reply.ToArray(), context.RequestAborted);
         }
 
-        static GeocodeResponse Found(string[] place)
+        /// <summary>A line of places.txt: name, city and where it is.</summary>
+        class Place
         {
-            var location = new MoreMaps.GeocodeService.Location { Latitude = Coordinate(place[2]), Longitude = Coordinate(place[3]) };
-            return new GeocodeResponse { Results = new[] { new GeocodeResult { DisplayName = place[0] + ", " + place[1], Locations = new[] { location } } } };
+            public readonly string DisplayName;
+            public readonly string[] Words;
+            public readonly GeoCoordinate At;
+
+            public Place(string[] fields)
+            {
+                DisplayName = fields[0] + ", " + fields[1];
+                Words = Services.Words(fields[0] + " " + fields[1]);
+                At = new GeoCoordinate(double.Parse(fields[2], CultureInfo.InvariantCulture), double.Parse(fields[3], CultureInfo.InvariantCulture));
+            }
         }
 
-        static double Coordinate(string text) { return double.Parse(text, CultureInfo.InvariantCulture); }
+        static GeocodeResponse Found(Place place)
+        {
+            var location = new MoreMaps.GeocodeService.Location { Latitude = place.At.Latitude, Longitude = place.At.Longitude };
+            return new GeocodeResponse { Results = new[] { new GeocodeResult { DisplayName = place.DisplayName, Locations = new[] { location } } } };
+        }
 
         static string[] Words(string text)
         {
@@ -99,22 +112,21 @@ namespace BingMapsServices
         }
 
         /// <summary>The place that shares the most words with the query (the one of fewest words among equals); none shares one, no result.</summary>
-        static GeocodeResponse Geocode(GeocodeRequest request, List<string[]> places)
+        static GeocodeResponse Geocode(GeocodeRequest request, List<Place> places)
         {
             var query = Words(request.Query ?? "");
-            var best = places.Select(p => new { Place = p, Words = Words(p[0] + " " + p[1]) })
-                .Select(p => new { p.Place, Matched = p.Words.Count(query.Contains), Extra = p.Words.Count(w => !query.Contains(w)) })
+            var best = places
+                .Select(p => new { Place = p, Matched = p.Words.Count(query.Contains), Extra = p.Words.Count(w => !query.Contains(w)) })
                 .Where(p => p.Matched > 0).OrderByDescending(p => p.Matched).ThenBy(p => p.Extra).FirstOrDefault();
             return best != null ? Found(best.Place) : new GeocodeResponse { Results = new GeocodeResult[0] };
         }
 
         /// <summary>The place nearest to the location, if it is near.</summary>
-        static GeocodeResponse ReverseGeocode(ReverseGeocodeRequest request, List<string[]> places)
+        static GeocodeResponse ReverseGeocode(ReverseGeocodeRequest request, List<Place> places)
         {
             var at = new GeoCoordinate(request.Location.Latitude, request.Location.Longitude);
-            var nearest = places.OrderBy(p => at.GetDistanceTo(new GeoCoordinate(Coordinate(p[2]), Coordinate(p[3])))).First();
-            return at.GetDistanceTo(new GeoCoordinate(Coordinate(nearest[2]), Coordinate(nearest[3]))) <= NearDistance
-                ? Found(nearest) : new GeocodeResponse { Results = new GeocodeResult[0] };
+            var nearest = places.Select(p => new { Place = p, Distance = at.GetDistanceTo(p.At) }).OrderBy(p => p.Distance).First();
+            return nearest.Distance <= NearDistance ? Found(nearest.Place) : new GeocodeResponse { Results = new GeocodeResult[0] };
         }
 
         /// <summary>A straight line from waypoint to waypoint, with a path point every 50 m and an itinerary item at each waypoint.</summary>

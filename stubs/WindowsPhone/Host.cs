@@ -1,6 +1,7 @@
 // Stand-in for the Windows Phone 7.1 SDK: the phone itself, as the host of the app. What the system
 // and the phone's user do to a running app, the host does through these calls.
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO.IsolatedStorage;
 using System.Linq;
@@ -53,8 +54,7 @@ namespace WindowsPhone
         /// <summary>Presses an enabled application bar button or menu item by its text.</summary>
         public static void Press(string text)
         {
-            var bar = Page.ApplicationBar;
-            var item = bar.Buttons.Cast<ApplicationBarMenuItem>().Concat(bar.MenuItems.Cast<ApplicationBarMenuItem>()).Single(i => i.Text == text);
+            var item = Commands().Single(i => i.Text == text);
             if (!item.IsEnabled) throw new InvalidOperationException(text + " is not enabled");
             item.RaiseClick();
         }
@@ -62,8 +62,13 @@ namespace WindowsPhone
         /// <summary>The application bar's enabled buttons and menu items.</summary>
         public static string[] EnabledCommands()
         {
+            return Commands().Where(i => i.IsEnabled).Select(i => i.Text).ToArray();
+        }
+
+        static IEnumerable<ApplicationBarMenuItem> Commands()
+        {
             var bar = Page.ApplicationBar;
-            return bar.Buttons.Cast<ApplicationBarMenuItem>().Concat(bar.MenuItems.Cast<ApplicationBarMenuItem>()).Where(i => i.IsEnabled).Select(i => i.Text).ToArray();
+            return bar.Buttons.Cast<ApplicationBarMenuItem>().Concat(bar.MenuItems.Cast<ApplicationBarMenuItem>());
         }
 
         public static T Find<T>(string name) { return (T)Page.FindName(name); }

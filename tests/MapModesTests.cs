@@ -65,7 +65,7 @@ namespace MoreMaps.Tests
         [Fact]
         public void DeepZoomTilesUseQuadkeysOnVirtualEarthHostsAndZoomXYElsewhereWithin1ToMax()
         {
-            var quadMode = new DeepZoomMapMode { TileUrlFormat = "http://ecn.t{1}.tiles.virtualearth.net/tiles/r{0}.png", MaxZoomLevel = 3 };
+            var quadMode = new DeepZoomMapMode { TileUrlFormat = "http://h.ecn.t0.tiles.virtualearth.net/tiles/h{1}.jpeg?g=3824&mkt=en-gb", MaxZoomLevel = 3 };
             var xyMode = new DeepZoomMapMode { TileUrlFormat = "http://tiles.example.org/{0}/{1}/{2}.png", MaxZoomLevel = 3 };
             new Map { Mode = quadMode };
             new Map { Mode = xyMode };
@@ -73,7 +73,7 @@ namespace MoreMaps.Tests
             var xyImage = (MultiScaleImage)xyMode.Content;
 
             // Level 11 is zoom 3; tile (5, 2) is quadkey 121.
-            Assert.Equal(new Uri("http://ecn.t1.tiles.virtualearth.net/tiles/r121.png"), Assert.Single(quadImage.GetTileLayers(11, 5, 2)));
+            Assert.Equal(new Uri("http://h.ecn.t0.tiles.virtualearth.net/tiles/h121.jpeg?g=3824&mkt=en-gb"), Assert.Single(quadImage.GetTileLayers(11, 5, 2)));
             Assert.Equal(new Uri("http://tiles.example.org/3/5/2.png"), Assert.Single(xyImage.GetTileLayers(11, 5, 2)));
             Assert.Empty(xyImage.GetTileLayers(8, 0, 0));
             Assert.Empty(xyImage.GetTileLayers(12, 5, 2));

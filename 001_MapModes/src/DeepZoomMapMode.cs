@@ -223,9 +223,9 @@ namespace MapModes
                 if (usesQuadKey)
                 {
                     string quad = new QuadKey(tilePositionX, tilePositionY, effectiveLevel).Key;
-                    // Quadkey servers take the quadkey as {0} and its last digit as {1}, which
-                    // picks one of the numbered hosts.
-                    uri = string.Format(tileUrlFormat, quad, quad[quad.Length - 1]);
+                    // Quadkey servers take the quadkey's last digit as {0}, which picks one of
+                    // the numbered hosts, and the quadkey as {1}.
+                    uri = string.Format(tileUrlFormat, quad[quad.Length - 1], quad);
                 }
                 else
                 {

@@ -6,6 +6,7 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using System.Windows.Media;
 using MapModes;
 using Microsoft.Phone.Controls;
 using Microsoft.Phone.Controls.Maps;
@@ -89,6 +90,7 @@ namespace MoreMaps.Tests
             Assert.Equal("Alexanderplatz\nBerlin", SearchPin.Content);
             Assert.Same(app.MapModes[2], MapView.Mode);
             Assert.Equal("© " + DateTime.Now.Year + " OpenStreetMap contributors, CC-BY-SA", Host.Find<TextBlock>("copyrightText").Text);
+            Assert.Equal(Colors.Black, ((SolidColorBrush)Host.Page.Resources["ForegroundBrush"]).Color);
         }
 
         [Fact]

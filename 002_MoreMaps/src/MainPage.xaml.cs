@@ -146,8 +146,8 @@ namespace MoreMaps {
 				newMapMode.Attributions.CollectionChanged += this.OnMapModeAttributionsChanged;
 
 				((SolidColorBrush)this.Resources["ForegroundBrush"]).Color = newMapMode.ModeBackground == ModeBackground.Light ?
-					Colors.White :
-					Colors.Black;
+					Colors.Black :
+					Colors.White;
 
 				// Caps the zoom at 17 when the map mode changes, writing the value to both the map
 				// and the stored setting so the next launch starts within range.

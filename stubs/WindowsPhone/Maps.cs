@@ -136,7 +136,11 @@ namespace Microsoft.Phone.Controls.Maps
         public string Text { get; set; }
     }
 
-    public class RoadMode : MercatorMode { }
+    /// <summary>The road map is drawn on a light background, the aerial imagery on a dark one.</summary>
+    public class RoadMode : MercatorMode
+    {
+        public override ModeBackground ModeBackground { get { return ModeBackground.Light; } }
+    }
 
     public class AerialMode : MercatorMode { }
 

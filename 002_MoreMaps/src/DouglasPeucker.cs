@@ -35,8 +35,8 @@ namespace MoreMaps
             else
             {
                 // Without at least two fixed indexes, only the two endpoints are pinned.
-                indexes.Add(0);
-                indexes.Add(points.Count - 1);
+                if (points.Count > 0) indexes.Add(0);
+                if (points.Count > 1) indexes.Add(points.Count - 1);
                 ReducePoints(points, tolerance, indexes, 0, points.Count - 1);
             }
 

@@ -464,6 +464,7 @@ namespace MoreMaps {
 				this.progressGridStoryboard.Begin();
 			} else {
 				this.progressBar.IsIndeterminate = false;
+				this.progressGridAnimation.BeginTime = TimeSpan.Zero;
 				this.progressGridAnimation.To = 0;
 				this.progressGridStoryboard.Begin();
 			}
@@ -503,9 +504,9 @@ namespace MoreMaps {
 
 		private void UpdateLocationStatus() {
 			// The position marker and accuracy ring are hidden except while the watcher is
-			// initializing with position use on; UpdateLocation draws them again when a fix
-			// arrives.
-			if (!this.App.UsePosition || this.App.PositionWatcher.Status != GeoPositionStatus.Initializing) {
+			// initializing or ready with position use on; UpdateLocation draws them again when a
+			// fix arrives.
+			if (!this.App.UsePosition || (this.App.PositionWatcher.Status != GeoPositionStatus.Initializing && this.App.PositionWatcher.Status != GeoPositionStatus.Ready)) {
 				this.locationIndicator.Data = null;
 				this.accuracyIndicator.Width = 0;
 			}
@@ -564,7 +565,7 @@ namespace MoreMaps {
 					text = text + ", " + attribution.Text;
 				} else {
 					text = text + ",\n" + attribution.Text;
-					lineStartIndex = text.Length;
+					lineStartIndex = text.Length - attribution.Text.Length;
 				}
 			}
 

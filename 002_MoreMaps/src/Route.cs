@@ -203,7 +203,7 @@ namespace MoreMaps
             var path = Path;
             var pointAliases = new List<int>();
 
-            double toll = 0.0001;
+            double tolerance = 0.0001;
 
             // Each waypoint is matched to the first later path index within 0.000001 degrees on
             // both axes. This keeps aliases ascending and lets no path index serve two waypoints.
@@ -215,7 +215,7 @@ namespace MoreMaps
                 for (int i = 0; i < path.Count; ++i)
                 {
                     var p = path[i];
-                    if (System.Math.Abs(p.Latitude - tp.Latitude) < 0.000001 && System.Math.Abs(path[i].Longitude - tp.Longitude) < 0.000001)
+                    if (System.Math.Abs(p.Latitude - tp.Latitude) < 0.000001 && System.Math.Abs(p.Longitude - tp.Longitude) < 0.000001)
                     {
                         pointAliases.Add(i);
                         if (++j == Points.Count) break;
@@ -228,8 +228,8 @@ namespace MoreMaps
             // 0.0004 degrees and so on) until the result fits maxCount.
             while (path.Count > maxCount)
             {
-                path = DouglasPeucker.ReducePoints(Path, toll, pointAliases);
-                toll *= 2;
+                path = DouglasPeucker.ReducePoints(Path, tolerance, pointAliases);
+                tolerance *= 2;
             }
             // Path is replaced only once, with the result of the last pass.
             Path = path;

@@ -93,8 +93,7 @@ namespace MoreMaps
             {
                 // The pivot index stored by OnNavigatedFrom is restored here, so a return to this
                 // page reopens the same pivot item.
-                object index = PhoneApplicationService.Current.State["SettingsIndex"];
-                pivot.SelectedIndex = (int)index;
+                pivot.SelectedIndex = (int)PhoneApplicationService.Current.State["SettingsIndex"];
             }
         }
 

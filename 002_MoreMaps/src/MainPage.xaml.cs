@@ -318,8 +318,8 @@ namespace MoreMaps {
 				zoomButtonPanelPosition.Y < 0 || zoomButtonPanelPosition.Y > this.zoomButtonPanel.ActualHeight)) {
 				// Hit testing is confined to the route layer, so the search result pushpin is
 				// never picked up here.
-				var pushpin = System.Linq.Enumerable.FirstOrDefault(VisualTreeHelper.FindElementsInHostCoordinates(e.GetPosition(this.mapView), this.route),
-					p => p is Pushpin) as Pushpin;
+				var pushpin = VisualTreeHelper.FindElementsInHostCoordinates(e.GetPosition(this.mapView), this.route)
+					.FirstOrDefault(p => p is Pushpin) as Pushpin;
 				RoutePointItem routePoint;
 				var pushpinPointIndex = -1;
 

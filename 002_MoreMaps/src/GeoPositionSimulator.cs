@@ -66,7 +66,7 @@ namespace MoreMaps
 
         private void TimerTick(object sender, EventArgs eventArgs)
         {
-            // Status moves from NoData to Initializing once, on the first tick; the shown code
+            // Status moves from NoData to Initializing once, on the first tick; the simulator
             // makes no other status change.
             if (Status == GeoPositionStatus.NoData)
             {
